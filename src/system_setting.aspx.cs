@@ -66,6 +66,7 @@ public class Setting_system_setting : System.Web.UI.Page
         // The button caption chosen in Page_Load decides the branch: "Add" when the table was
         // empty, "Update" when a row existed. Button text persists across the postback in view
         // state, so the mode holds even though Page_Load skips the first-load branch.
+        // A successful Add turns the caption to "Update", so a second click rewrites that row.
         if(btnsubmit.Text.Equals("Add"))
         {
             try
@@ -77,6 +78,7 @@ public class Setting_system_setting : System.Web.UI.Page
                     + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbcompanycode.Text.ToString()) + "','"
                     + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbcompanyname.Text.ToString()) + "','"
                     + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbsystemcode.Text.ToString()) + "');", objCon);
+                btnsubmit.Text = "Update";
                 Response.Write("<SCRIPT LANGUAGE='JAVASCRIPT'>alert('Add data successful.')</SCRIPT>");
             }
             catch (Exception ex)

@@ -26,8 +26,10 @@ for i in 1 2 3; do curl -sf "$url" > /dev/null && break; sleep 5; done
 sql "DELETE FROM ponta_systemsetting;"
 curl -s "$url" > add.html
 check "view empty: button reads Add" "$(cat add.html)" 'value="Add" id="btnsubmit"'
-check "add: alert" "$(post add.html C01 "Joe's Shop" S1)" "alert('Add data successful.')"
+post add.html C01 "Joe's Shop" S1 > added.html
+check "add: alert" "$(cat added.html)" "alert('Add data successful.')"
 check "add: row stored as typed" "$(sql "SELECT * FROM ponta_systemsetting;")" "C01	Joe's Shop	S1"
+check "add, submit again: updates the row" "$(post added.html C01 "Joe's Shop" S1)" "alert('Update data successful.')"
 curl -s "$url" > update.html
 check "view row: boxes hold it" "$(grep -o 'value="[^"]*" name="tb' update.html | tr '\n' ' ')" 'value="C01" name="tb value="Joe&#39;s Shop" name="tb value="S1" name="tb'
 check "view row: button reads Update" "$(cat update.html)" 'value="Update" id="btnsubmit"'
@@ -38,6 +40,6 @@ check "view unreachable: alert" "$(curl -s "$url")" "alert('Database connection 
 check "add unreachable: alert" "$(post add.html C03 Shop3 S3)" "alert('Add data failed.')"
 check "update unreachable: alert" "$(post update.html C03 Shop3 S3)" "alert('Update data failed.')"
 sql "RENAME TABLE ponta_systemsetting_off TO ponta_systemsetting;"
-rm -f add.html update.html
+rm -f add.html added.html update.html
 echo "$pass passed, $fail failed"
 [ "$fail" -eq 0 ]
