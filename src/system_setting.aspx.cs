@@ -75,9 +75,9 @@ public class Setting_system_setting : System.Web.UI.Page
                 // Each value passes through MySqlHelper.EscapeString before being placed inside
                 // single quotes in the statement.
                 objDB.sqlExecute("INSERT INTO ponta_systemsetting (CompanyCode, CompanyName, SystemCodeForTextFile) VALUES ('"
-                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbcompanycode.Text.ToString()) + "','"
-                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbcompanyname.Text.ToString()) + "','"
-                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbsystemcode.Text.ToString()) + "');", objCon);
+                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbcompanycode.Text) + "','"
+                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbcompanyname.Text) + "','"
+                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbsystemcode.Text) + "');", objCon);
                 btnsubmit.Text = "Update";
                 Response.Write("<SCRIPT LANGUAGE='JAVASCRIPT'>alert('Add data successful.')</SCRIPT>");
             }
@@ -95,9 +95,9 @@ public class Setting_system_setting : System.Web.UI.Page
                 // the page assumes the table holds at most one record, the one loaded in
                 // Page_Load.
                 objDB.sqlExecute("UPDATE ponta_systemsetting SET CompanyCode='"
-                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbcompanycode.Text.ToString()) + "', CompanyName='"
-                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbcompanyname.Text.ToString()) + "', SystemCodeForTextFile='"
-                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbsystemcode.Text.ToString()) + "';", objCon);
+                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbcompanycode.Text) + "', CompanyName='"
+                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbcompanyname.Text) + "', SystemCodeForTextFile='"
+                    + MySql.Data.MySqlClient.MySqlHelper.EscapeString(tbsystemcode.Text) + "';", objCon);
                 Response.Write("<SCRIPT LANGUAGE='JAVASCRIPT'>alert('Update data successful.')</SCRIPT>");
             }
             catch (Exception ex)
