@@ -30,8 +30,7 @@ public class Setting_system_setting : System.Web.UI.Page
             try
             {
                 objCon = objDB.EstablishConnection();
-                DataTable SetupDB = new DataTable();
-                SetupDB = objDB.List("SELECT * FROM ponta_systemsetting;", objCon);
+                DataTable SetupDB = objDB.List("SELECT * FROM ponta_systemsetting;", objCon);
                 // Only the first row is shown; any further rows are ignored here.
                 if(SetupDB.Rows.Count > 0)
                 {
